@@ -36,10 +36,10 @@ public class AndroidEscape : MonoBehaviour {
 		
 		/// <summary>
 		/// Leaving the app, for example by switching away, quits instead of pausing, on every
-		/// platform.
+		/// platform; the message that the app is not paused, sent at its start, does not.
 		/// </summary>
-		public void OnApplicationPause () {
-			Application.Quit();
+		public void OnApplicationPause (bool pauseStatus) {
+			if (pauseStatus) Application.Quit();
 		}
 
 }

@@ -72,7 +72,7 @@ public class SceneTests {
 	[Fact]
 	public void LeavingTheAppQuits() {
 		Start(RuntimePlatform.LinuxPlayer);
-		Step();
+		Assert.True(Step());
 		Engine.Pause();
 		Assert.False(Step());
 	}

@@ -62,6 +62,7 @@ namespace UnityEngine {
 			foreach (var script in Scripts()) {
 				if (script.started) continue;
 				script.started = true;
+				Call(script, "OnApplicationPause", false);
 				var start = Call(script, "Start") as IEnumerator;
 				if (start != null) Run(start);
 			}
@@ -87,9 +88,10 @@ namespace UnityEngine {
 			return !quit;
 		}
 
-		// Leaving the app: every script of the level hears that it pauses.
+		// Leaving the app: every script of the level hears that it pauses, as each heard at its start
+		// that it did not.
 		public static void Pause() {
-			foreach (var script in Scripts()) Call(script, "OnApplicationPause");
+			foreach (var script in Scripts()) Call(script, "OnApplicationPause", true);
 		}
 
 		internal static void Run(IEnumerator body) {
@@ -115,10 +117,10 @@ namespace UnityEngine {
 			return Objects.ToArray().Where(o => o.active).SelectMany(o => o.components.OfType<MonoBehaviour>());
 		}
 
-		// Unity finds a script's methods by name.
-		static object Call(MonoBehaviour script, string name) {
+		// Unity finds a script's methods by name, and passes the arguments to those that take them.
+		static object Call(MonoBehaviour script, string name, params object[] arguments) {
 			var method = script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return method == null ? null : method.Invoke(script, null);
+			return method == null ? null : method.Invoke(script, method.GetParameters().Length == 0 ? null : arguments);
 		}
 
 		internal static void Print(string line) {
